@@ -6,6 +6,7 @@ using UnityEngine.Audio;
 /// <summary>
 /// Plain data for one sound, with volume limited to 0..1 and pitch to 0.1..3 in the inspector.
 /// </summary>
+[Serializable]
 public class deneme
 { 
     public string name;
