@@ -35,7 +35,7 @@ public class Testler
         return n;
     }
 
-    static GameObject ok(Vector3 yer) => UnityEngine.Object.Instantiate(sahne.bul("Player").GetComponent<karakter>().okprefeb, yer, Quaternion.identity);
+    GameObject ok(Vector3 yer) => UnityEngine.Object.Instantiate(k.okprefeb, yer, Quaternion.identity);
 
     [Theory]
     [InlineData(1, 4, true)]

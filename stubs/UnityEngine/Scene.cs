@@ -33,15 +33,15 @@ namespace UnityEngine
             if (!Application.isPlaying)
                 return;
             Time.time = Time.frameCount++ * Time.deltaTime;
-            var live = objects.FindAll(o => o.activeSelf);
-            var behaviours = live.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            var components = objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
+            var behaviours = components.OfType<MonoBehaviour>().ToList();
             var fresh = behaviours.FindAll(b => !b.started);
             fresh.ForEach(b => Call(b, "Awake"));
             fresh.ForEach(b => { b.started = true; Call(b, "Start"); });
             behaviours.ForEach(b => Call(b, "FixedUpdate"));
-            foreach (var body in live.SelectMany(o => o.components).OfType<Rigidbody2D>())
+            foreach (var body in components.OfType<Rigidbody2D>())
                 body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
-            Contacts(live);
+            Contacts(components.OfType<Collider2D>().ToList());
             behaviours.ForEach(b => Call(b, "Update"));
             var due = invokes.FindAll(i => i.time <= Time.time + 0.001f);
             invokes.RemoveAll(due.Contains);
@@ -56,9 +56,8 @@ namespace UnityEngine
             Input.keysDown.Clear();
         }
 
-        static void Contacts(List<GameObject> live)
+        static void Contacts(List<Collider2D> colliders)
         {
-            var colliders = live.SelectMany(o => o.components).OfType<Collider2D>().ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
