@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 sahne.kur();
 var gösterilen = new Dictionary<GameObject, string>();
@@ -61,6 +62,9 @@ void göster()
         var anim = o.GetComponent<Animator>();
         if (anim)
             satır += $" Speed={anim.GetFloat("Speed")} yerde={anim.GetBool("yerde")} Grounded={anim.GetBool("Grounded")} okatış={anim.GetBool("okatış")}";
+        var yazı = o.GetComponent<Text>();
+        if (yazı)
+            satır += $" text {yazı.text}";
         if (!o.activeSelf)
             satır += " hidden";
         if (gösterilen.GetValueOrDefault(o) != satır)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The game's one scene, as the editor would have saved it.
@@ -50,11 +51,13 @@ public static class sahne
         kamera.y = 1;
 
         var efekt = prefab("Efekt", "Untagged");
-        düşman<yakınvuruşA>("EnemyA", 6, 8, efekt, vuruş);
-        düşman<YakınVuruşM>("EnemyM", -6, 8, efekt, vuruş);
-        düşman<YakınVuruşY>("EnemyY", 9, 12, efekt, vuruş);
-        düşman<yakınVuruşG>("EnemyG", -10, 12, efekt, vuruş);
-        düşman<YakınVuruşG1>("EnemyG1", 30, 5, efekt, vuruş);
+        var canavar = nesne("Canavar", 6, 5).AddComponent<Text>();
+        canavar.text = "0";
+        düşman<yakınvuruşA>("EnemyA", 6, 8, efekt, vuruş, canavar);
+        düşman<YakınVuruşM>("EnemyM", -6, 8, efekt, vuruş, canavar);
+        düşman<YakınVuruşY>("EnemyY", 9, 12, efekt, vuruş, canavar);
+        düşman<yakınVuruşG>("EnemyG", -10, 12, efekt, vuruş, canavar);
+        düşman<YakınVuruşG1>("EnemyG1", 30, 5, efekt, vuruş, canavar);
 
         var mermi = prefab("Bullet", "enemy");
         mermi.AddComponent<bullet>().speed = 3;
@@ -100,7 +103,7 @@ public static class sahne
         return kutu;
     }
 
-    static void düşman<T>(string ad, float x, float lineOfsite, GameObject effect, AudioClip ses) where T : MonoBehaviour, new()
+    static void düşman<T>(string ad, float x, float lineOfsite, GameObject effect, AudioClip ses, Text canavar) where T : MonoBehaviour, new()
     {
         var o = nesne(ad, x, 0, "enemy");
         o.AddComponent<SpriteRenderer>();
@@ -112,5 +115,6 @@ public static class sahne
         d.can = 40;
         d.effect = effect;
         d.sesler = new[] { ses };
+        d.Canavar = canavar;
     }
 }

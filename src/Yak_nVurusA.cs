@@ -18,7 +18,7 @@ public class yakınvuruşA : MonoBehaviour
     public AudioClip[] sesler;
 
     public Text Canavar;
-    public int canavarS;
+    public static int canavarS;
 
 
     // Start is called before the first frame update
@@ -49,11 +49,11 @@ public class yakınvuruşA : MonoBehaviour
 
         if (can <= 0)
         {
-            // canavarS lives on this object, so the increment is lost when it is destroyed.
             canavarS++;
             Destroy(gameObject);
             // Destroy takes effect at the end of the frame, so transform is still readable here.
             Instantiate(effect, transform.position, Quaternion.identity);
+            Canavar.text = canavarS.ToString();
         }
     }
 

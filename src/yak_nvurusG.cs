@@ -49,11 +49,11 @@ public class yakınVuruşG : MonoBehaviour
 
         if (can <= 0)
         {
-            // canavarS lives on this object, so the increment is lost when it is destroyed.
-            canavarS++;
+            yakınvuruşA.canavarS++;
             Destroy(gameObject);
             // Destroy takes effect at the end of the frame, so transform is still readable here.
             Instantiate(effect, transform.position, Quaternion.identity);
+            Canavar.text = yakınvuruşA.canavarS.ToString();
         }
     }
 

@@ -178,10 +178,12 @@ public class Testler
         Assert.Equal("vuruş", d.GetComponent<AudioSource>().played.Single().name);
         kare(8);
         Assert.Equal(Color.white, d.GetComponent<SpriteRenderer>().color);
+        yakınvuruşA.canavarS = 1;
         ok(d.transform.position);
         kare();
         Assert.DoesNotContain(d, Scene.objects);
         Assert.Equal(d.transform.position, sahne.bul("Efekt(Clone)").transform.position);
+        Assert.Equal("2", sahne.bul("Canavar").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     [Fact]

@@ -164,5 +164,6 @@ namespace UnityEngine.UI
 {
     public class Text : Component
     {
+        public string text;
     }
 }
