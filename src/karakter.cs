@@ -15,7 +15,7 @@ public class karakter : MonoBehaviour
     public bool yerdemi;
 
     private  Rigidbody2D ağırlık;
-    private  Animator ainm;
+    private  Animator anim;
 
     public bool isGrounded;
     public Transform groundcehk;
@@ -34,7 +34,7 @@ public class karakter : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        ainm = GetComponent<Animator>();
+        anim = GetComponent<Animator>();
         ağırlık = GetComponent<Rigidbody2D>();
         // Health starts full; canlar must hold at least maxcan entries.
         can = maxcan;
@@ -85,10 +85,10 @@ public class karakter : MonoBehaviour
             transform.Translate(hız * HorizontalSpeed * Time.deltaTime, 0, 0);
         }
        
-        ainm.SetFloat("Speed", Mathf.Abs(HorizontalSpeed));
-        ainm.SetBool("yerde", yerdemi);
-        ainm.SetBool("Grounded", isGrounded);
-        ainm.SetBool("okatış", okatış);
+        anim.SetFloat("Speed", Mathf.Abs(HorizontalSpeed));
+        anim.SetBool("yerde", yerdemi);
+        anim.SetBool("Grounded", isGrounded);
+        anim.SetBool("okatış", okatış);
         // The 0.1 dead zone keeps the last facing while the axis eases back to zero.
         if (HorizontalSpeed > 0.1f)
         {

@@ -7,30 +7,30 @@ public class uzakVuruş : MonoBehaviour
     private int rand;
 
     public float StartTimebtwSpans;
-    private float timebtwSppns;
+    private float timeBtwSpawns;
 
 
     void Start()
     {
-        timebtwSppns = StartTimebtwSpans;
+        timeBtwSpawns = StartTimebtwSpans;
     }
 
     // Update is called once per frame
     void Update()
     {
         // Spawns one enemy every StartTimebtwSpans seconds.
-        if (timebtwSppns <= 0)
+        if (timeBtwSpawns <= 0)
         {
             // The same index picks both enemy and spawn point, so spawnPoint needs at least as
             // many entries as enemys.
             rand = Random.Range(0, enemys.Length);
             Instantiate(enemys[rand], spawnPoint[rand].transform.position, Quaternion.identity);
 
-            timebtwSppns = StartTimebtwSpans;
+            timeBtwSpawns = StartTimebtwSpans;
         }
         else
         {
-            timebtwSppns -= Time.deltaTime;
+            timeBtwSpawns -= Time.deltaTime;
         }
     }
 }
